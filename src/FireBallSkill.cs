@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Skill projectile that flies right at a fixed speed and is destroyed once it is 1.4 units past
+/// the right screen edge.
+/// </summary>
+public class FireBallSkill : MonoBehaviour {
+	
+	public float speed;
+	
+	// Use this for initialization
+	void Start () {
+		rigidbody2D.velocity = Vector3.right * speed;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if (transform.position.x > Config.vBottomRight.x + 1.4f) {
+			Destroy(gameObject);
+				}
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaves exactly like PlayerWeapon2 and is told apart only by type.
+/// </summary>
+public class PlayerWeapon5 : PlayerWeapon2 {
+
+}

@@ -1,0 +1,86 @@
+using UnityEngine;
+
+/// <summary>
+/// Same waves and boss time as SceneSetup7; asteroids come from the top and bottom.
+/// </summary>
+public class SceneSetup8 : SceneSetup {
+	public GameObject freeship2Prefab;
+	public GameObject freeship3Prefab;
+	
+	private int countSecToShowBoss;
+
+	void Start () {
+		startScene();
+	}
+
+	public override void startScene() {
+		float delay = 3;
+		for(int i=0;i<5;i++) randomGift();
+		InvokeRepeating("randomGift",10,5);
+		InvokeRepeating("startFreeShip",5,7);
+		InvokeRepeating("startFreeShip2",4,5);
+		InvokeRepeating("startFreeShip3",8,8);
+		// Top asteroids start one second after the delay, bottom ones five seconds after.
+		InvokeRepeating("randomAsteroidTop",delay+1,3);
+		InvokeRepeating("randomAsteroidBottom",delay+5,3);
+		InvokeRepeating("showBoss",1,1);
+	}
+	
+	//menampilkan free ship index 1
+	public override void startFreeShip() {
+		if(!Config.isPlayingGame()) return;
+		
+		Instantiate(freeShip);
+	}
+
+	public override void nextWave() {
+		Destroy(enemyWaveInstance.gameObject);
+	}
+
+	//menampilkan free ship index 2
+	public void startFreeShip2() {
+		if(!Config.isPlayingGame()) return;
+		
+		Instantiate(freeship2Prefab);
+	}
+	
+	//menampilkan free ship index 3
+	public void startFreeShip3() {
+		if(!Config.isPlayingGame()) return;
+		
+		Instantiate(freeship3Prefab);
+	}
+	
+	private void showBoss() {
+		if(!Config.isPlayingGame()) return;
+
+		countSecToShowBoss ++;
+		// The boss comes 15 seconds after the last wave at 45.
+		if(countSecToShowBoss >= 60) {
+			Instantiate(boss);
+			CancelInvoke("showBoss");
+		}
+		if(countSecToShowBoss == 10) {
+			startEnemyWaveNum(3);
+		}
+		else if(countSecToShowBoss == 30) {
+			startEnemyWaveNum(6);
+		}
+		else if(countSecToShowBoss == 45) {
+			startEnemyWaveNum(4);
+		}
+	}
+	
+	private void randomGift() {
+		if(!Config.isPlayingGame()) return;
+		
+		// The gift that triggers the cancel is still spawned, so up to 16 can appear.
+		if(giftIndex >= 15) CancelInvoke("randomGift");
+		
+		float y = Random.Range(Config.vTopLeft.y,Config.vBottomLeft.y);
+		float x = Config.vTopRight.x + Random.Range(2f,10f);
+		
+		int gType = 0;
+		initGift(new Vector3(x,y,-1),gType);
+	}
+}

@@ -1,0 +1,88 @@
+using UnityEngine;
+
+/// <summary>
+/// Timed level with waves 3, 4, 5 and 6 and the boss at 60 seconds.
+/// </summary>
+public class SceneSetup9 : SceneSetup {
+	public GameObject freeship2Prefab;
+	public GameObject freeship3Prefab;
+
+	private int countSecToShowBoss;
+
+	void Start () {
+		startScene();
+	}
+
+	public override void startScene() {
+		float delay = 3;
+		for(int i=0;i<5;i++) randomGift();
+		InvokeRepeating("randomGift",10,5);
+		InvokeRepeating("startFreeShip",5,7);
+		InvokeRepeating("startFreeShip2",4,5);
+		InvokeRepeating("startFreeShip3",8,8);
+		// Top asteroids repeat every two seconds, bottom ones every three.
+		InvokeRepeating("randomAsteroidTop",delay+1,2);
+		InvokeRepeating("randomAsteroidBottom",delay+5,3);
+		InvokeRepeating("showBoss",1,1);
+	}
+	
+	//menampilkan free ship index 1
+	public override void startFreeShip() {
+		if(!Config.isPlayingGame()) return;
+		
+		Instantiate(freeShip);
+	}
+
+	public override void nextWave() {
+		Destroy(enemyWaveInstance.gameObject);
+	}
+
+	//menampilkan free ship index 2
+	public void startFreeShip2() {
+		if(!Config.isPlayingGame()) return;
+		
+		Instantiate(freeship2Prefab);
+	}
+	
+	//menampilkan free ship index 3
+	public void startFreeShip3() {
+		if(!Config.isPlayingGame()) return;
+		
+		Instantiate(freeship3Prefab);
+	}
+	
+	private void showBoss() {
+		if(!Config.isPlayingGame()) return;
+
+		countSecToShowBoss ++;
+		if(countSecToShowBoss >= 60) {
+			Instantiate(boss);
+			CancelInvoke("showBoss");
+		}
+		// Waves 3 to 6 run at seconds 10, 30, 50 and 60; wave 6 arrives along with the boss.
+		if(countSecToShowBoss == 10) {
+			startEnemyWaveNum(3);
+		}
+		else if(countSecToShowBoss == 30) {
+			startEnemyWaveNum(4);
+		}
+		else if(countSecToShowBoss == 50) {
+			startEnemyWaveNum(5);
+		}else if(countSecToShowBoss == 60) {
+			startEnemyWaveNum(6);
+		}
+	}
+	
+	private void randomGift() {
+		if(!Config.isPlayingGame()) return;
+		
+		// The gift that triggers the cancel is still spawned, so up to 16 can appear.
+		if(giftIndex >= 15) CancelInvoke("randomGift");
+		
+		float y = Random.Range(Config.vTopLeft.y,Config.vBottomLeft.y);
+		float x = Config.vTopRight.x + Random.Range(2f,10f);
+		
+		int gType = 0;
+		initGift(new Vector3(x,y,-1),gType);
+	}
+}
