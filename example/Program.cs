@@ -25,7 +25,7 @@ public static class Program {
 		Engine.reset ();
 		TitleCanvasHandler title = Scenes.title ();
 		Engine.step (frameTime);
-		Console.WriteLine ("Title: " + music () + "; sound toggle " + onOff (title.toggleSound.isOn) + ", music toggle " + onOff (title.toggleMusic.isOn));
+		Console.WriteLine (titleScreen (title));
 		foreach (string click in args.Skip (2)) {
 			Console.WriteLine ("click " + click);
 			switch (click) {
@@ -45,7 +45,7 @@ public static class Program {
 				return 0;
 			}
 		}
-		Console.WriteLine ("Title: " + music () + "; sound toggle " + onOff (title.toggleSound.isOn) + ", music toggle " + onOff (title.toggleMusic.isOn));
+		Console.WriteLine (titleScreen (title));
 		Console.WriteLine ("click Play");
 		title.ClickToGame ();
 
@@ -91,12 +91,12 @@ public static class Program {
 		return UnityEngine.Object.FindObjectsOfType<GameObject> ().Where (go => go.name.StartsWith (name)).ToArray ();
 	}
 
-	static string music(){
+	/// <summary>
+	/// Which music plays and how the two toggles stand.
+	/// </summary>
+	static string titleScreen(TitleCanvasHandler title){
 		SoundManager sound = SoundManager.getInstance ();
-		return sound.background.isPlaying ? "music track 0 plays" : sound.background1.isPlaying ? "music track 1 plays" : "no music";
-	}
-
-	static string onOff(bool isOn){
-		return isOn ? "on" : "off";
+		string music = sound.background.isPlaying ? "music track 0 plays" : sound.background1.isPlaying ? "music track 1 plays" : "no music";
+		return "Title: " + music + "; sound toggle " + (title.toggleSound.isOn ? "on" : "off") + ", music toggle " + (title.toggleMusic.isOn ? "on" : "off");
 	}
 }
