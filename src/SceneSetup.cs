@@ -83,8 +83,9 @@ public class SceneSetup : MonoBehaviour {
 	protected void randomAsteroidTop() {
 		if(!Config.isPlayingGame()) return;
 
-		// The int cast keeps the index below Length; an empty prefab array makes the lookup throw.
-		int randIndex = (int)Random.Range(0f,asteroidPrefabs.Length);
+		// The int Range leaves out Length, so the index stays below it; an empty prefab array makes
+		// the lookup throw.
+		int randIndex = Random.Range(0,asteroidPrefabs.Length);
 		float y = Random.Range(Config.vTopLeft.y,0);
 		// Spawns 2 to 10 units past the right edge so asteroids come in from off screen.
 		float x = Config.vTopRight.x + Random.Range(2f,10f);
@@ -94,7 +95,7 @@ public class SceneSetup : MonoBehaviour {
 	protected void randomAsteroidBottom() {
 		if(!Config.isPlayingGame()) return;
 
-		int randIndex = (int)Random.Range(0f,asteroidPrefabs.Length);
+		int randIndex = Random.Range(0,asteroidPrefabs.Length);
 		float y = Random.Range(Config.vBottomLeft.y,0);
 		float x = Config.vTopRight.x + Random.Range(2f,10f);
 		Instantiate(asteroidPrefabs[randIndex],new Vector3(x,y,0),Quaternion.identity);
@@ -103,7 +104,7 @@ public class SceneSetup : MonoBehaviour {
 	protected void randomAsteroidMiddle() {
 		if(!Config.isPlayingGame()) return;
 
-		int randIndex = (int)Random.Range(0f,asteroidPrefabs.Length);
+		int randIndex = Random.Range(0,asteroidPrefabs.Length);
 		// Restricted to the middle half of the screen's height.
 		float y = Random.Range(Config.vTopLeft.y/2,Config.vBottomLeft.y/2);
 		float x = Config.vTopRight.x + Random.Range(2f,10f);
@@ -113,7 +114,7 @@ public class SceneSetup : MonoBehaviour {
 	protected void randomAsteroidBoth() {
 		if(!Config.isPlayingGame()) return;
 
-		int randIndex = (int)Random.Range(0f,asteroidPrefabs.Length);
+		int randIndex = Random.Range(0,asteroidPrefabs.Length);
 		float y = Random.Range(Config.vTopLeft.y,Config.vBottomLeft.y);
 		float x = Config.vTopRight.x + Random.Range(2f,10f);
 		Instantiate(asteroidPrefabs[randIndex],new Vector3(x,y,0),Quaternion.identity);

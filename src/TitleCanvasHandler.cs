@@ -21,10 +21,9 @@ public class TitleCanvasHandler : MonoBehaviour {
 	void Start () {
 
 		
-		// Music starts before initSound reads the saved settings, so it uses whatever isMusic
-		// already holds.
-		SoundManager.getInstance ().playBgMusic (1);
+		// initSound reads the saved settings first, so the music starts only when it is on.
 		SoundManager.getInstance ().initSound ();
+		SoundManager.getInstance ().playBgMusic (1);
 
 		// Setting isOn may fire the toggles' change events, which save the same values again.
 		toggleMusic.isOn = SoundManager.getInstance ().isMusic;

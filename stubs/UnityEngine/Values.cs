@@ -101,5 +101,12 @@ namespace UnityEngine {
 		public static float Range(float min, float max) {
 			return min + (float)random.NextDouble() * (max - min);
 		}
+
+		/// <summary>
+		/// An int from min up to max, max left out.
+		/// </summary>
+		public static int Range(int min, int max) {
+			return random.Next(min, max);
+		}
 	}
 }
