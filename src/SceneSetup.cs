@@ -68,7 +68,7 @@ public class SceneSetup : MonoBehaviour {
 		return enemyWaveInstance;
 	}
 
-	public virtual void initGift(Vector3 pos,int gIndex = 0) {
+	public virtual void initGift(Vector3 pos,int gType = 0) {
 		BoxGift gift = Instantiate(boxGift,pos,Quaternion.identity) as BoxGift;
 		// The first four gifts, giftIndex 0 to 3, are type 2; after that types cycle 0, 1, 2
 		// (giftIndex 4 gives 0).

@@ -11,9 +11,9 @@ public class SceneSetup0 : SceneSetup {
 		InvokeRepeating("startFreeShip",10, Random.Range(10f,15f));
 	}
 	
-	public override void initGift(Vector3 pos,int gIndex=0) {
+	public override void initGift(Vector3 pos,int gType=0) {
 		BoxGift gift = Instantiate(boxGift,pos,Quaternion.identity) as BoxGift;
-		gift.setType(gIndex);
+		gift.setType(gType);
 		giftIndex++;
 	}
 }
