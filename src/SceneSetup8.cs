@@ -80,7 +80,6 @@ public class SceneSetup8 : SceneSetup {
 		float y = Random.Range(Config.vTopLeft.y,Config.vBottomLeft.y);
 		float x = Config.vTopRight.x + Random.Range(2f,10f);
 		
-		int gType = 0;
-		initGift(new Vector3(x,y,-1),gType);
+		initGift(new Vector3(x,y,-1),0);
 	}
 }
